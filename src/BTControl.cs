@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BTControl : MonoBehaviour {
+
+	public GameObject _Bonus;
+
+
+
+	void Update () {
+	
+	}
+
+
+
+
+
+
+}
