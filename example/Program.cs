@@ -16,9 +16,7 @@ public static class Program {
 			if (words.Length == 2 && (words[0] == "hold" || words[0] == "release") && Number(words[1], out var seconds)) {
 				Run(words[0] == "hold", seconds);
 			} else if (words.Length == 3 && words[0] == "tap" && Number(words[1], out var x) && Number(words[2], out var y)) {
-				Input.mousePosition = new Vector3(x, y, 0);
-				Run(true, Engine.step);
-				Run(false, Engine.step);
+				Tap(new Vector3(x, y, 0));
 			} else if (words.Length == 1 && words[0] == "again") {
 				if (GameObject.Find("PlayAgainBT") == null) {
 					Engine.Write("the play-again button is not shown");
@@ -37,10 +35,18 @@ public static class Program {
 	static bool Number(string word, out float value) => float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
 	// Holds the screen, or lets it go, for that long.
-	static void Run(bool held, float seconds)
+	public static void Run(bool held, float seconds)
 	{
 		Input.held = held;
 		for (int i = (int)Math.Round(seconds / Engine.step); i > 0; i--) Engine.Frame();
+	}
+
+	// Presses the screen at that pixel for a frame, and lets it go for one.
+	public static void Tap(Vector3 position)
+	{
+		Input.mousePosition = position;
+		Run(true, Engine.step);
+		Run(false, Engine.step);
 	}
 
 	static void Screen()

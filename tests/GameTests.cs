@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Program;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -29,12 +30,6 @@ public class GameTests {
 	static float Speed => ChaControl._moveSpeed;
 	static bool GameOver => GameObject.Find("PlayAgainBT") != null;
 
-	static void Run(bool held, float seconds)
-	{
-		Input.held = held;
-		for (int i = (int)Math.Round(seconds * 60); i > 0; i--) Engine.Frame();
-	}
-
 	static T Spawner<T>() => GameObject.Find(typeof(T).Name).GetComponent<T>();
 
 	static string Hud(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
@@ -46,12 +41,7 @@ public class GameTests {
 	static GameObject Place(GameObject prefab, float dx, float dy = 0f) =>
 		GameObject.Instantiate(prefab, Player.transform.position + new Vector3(dx, dy, 0), Quaternion.identity);
 
-	static void Tap(GameObject target)
-	{
-		Input.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position);
-		Run(true, 1 / 60f);
-		Run(false, 1 / 60f);
-	}
+	static void Tap(GameObject target) => Program.Tap(Camera.main.WorldToScreenPoint(target.transform.position));
 
 	[Fact]
 	public void Start_ShowsTheCharacterFollowedByTheCameraAndTheHud()
