@@ -17,7 +17,7 @@ public class Bonus : MonoBehaviour {
 		if( !Physics.Raycast( ray, out hit, 100 ) ){
 				print ("Air");
 				return;	}
-			if ( Physics.Raycast( ray, out hit, 100 ) ){
+			if ( hit.transform == transform ){
 					Instantiate (_EX1, transform.position, _EX1.transform.rotation);
 				}
 		}

@@ -19,7 +19,7 @@ public class spawnPoint : MonoBehaviour {
 	{
 		_spawn = true;
 
-		float _randomTime = Random.Range (1, 2);
+		float _randomTime = Random.Range (1f, 2f);
 		
 		yield return new WaitForSeconds(_randomTime);
 

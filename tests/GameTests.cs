@@ -132,9 +132,9 @@ public class GameTests {
 	[Theory]
 	[InlineData(16f, 1)]
 	[InlineData(10f, 0)]
-	public void Pickups_ComeEverySecondAndScoreWhenTouchedFast(float speed, int points)
+	public void Pickups_ComeEveryOneToTwoSecondsAndScoreWhenTouchedFast(float speed, int points)
 	{
-		Run(false, 1.1f);
+		Run(false, 2.1f);
 		Assert.NotEmpty(Clones("B1").Concat(Clones("B2")).Concat(Clones("B3")));
 
 		ChaControl._moveSpeed = speed;
@@ -201,7 +201,8 @@ public class GameTests {
 		Tap(bonus);
 		Assert.Contains("rewarded ad shown: Finished", console.ToString());
 		Assert.DoesNotContain(bonus, Engine.objects);
-		Assert.NotEmpty(Clones("EX1"));
+		Assert.Contains(Clones("EX1"), e => e.transform.position.Equals(bonus.transform.position));
+		Assert.DoesNotContain(Clones("EX1"), e => Math.Abs(e.transform.position.x - drifting.transform.position.x) < 0.1f);
 		Run(false, 1f);
 		Assert.Equal(20f, Speed);
 		Assert.Equal(0.2f, Player.transform.position.y, 3);
