@@ -34,11 +34,11 @@ public class spawnPointBomb : MonoBehaviour {
 	
 	void _randomAI()
 	{
-		int _rdTerrain = Random.Range (1, 3);
+		int _rdBomb = Random.Range (1, 3);
 		
-		if (_rdTerrain == 1 ) {
+		if (_rdBomb == 1 ) {
 			Instantiate (_Bomb, transform.position, _Bomb.transform.rotation);
-		} else if (_rdTerrain == 2) {
+		} else if (_rdBomb == 2) {
 			Instantiate (_BombGreen, transform.position, _Bomb.transform.rotation);
 		}
 	}
