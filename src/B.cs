@@ -3,7 +3,7 @@ using UnityEngine;
 public class B : MonoBehaviour {
 
 	public GameObject _EX1;
-	public float _speed= (-3.0f);
+	public float _speed= -3.0f;
 	public static int _scoreB;
 
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Bomb : MonoBehaviour {
 
-	public float _speed= (-3.0f);
+	public float _speed= -3.0f;
 	private float _scaleBomb;
 
 
